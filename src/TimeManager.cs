@@ -1,0 +1,70 @@
+using UnityEngine;
+
+public class TimeManager : MonoBehaviour
+{
+
+    private GamePlayUi gp_ui;
+    public int Minute;
+    public float Seconds = 59f;
+    public bool a ;
+    
+    public bool TimerBool;
+
+    void Start()
+    {
+        gp_ui = FindObjectOfType<GamePlayUi>();
+        // The text is written before Minute and Seconds are reset below, so the first frame shows
+        // the Inspector values.
+        gp_ui.TimerText.text = "0" + Minute + " : " + Seconds.ToString("F0");
+        Minute = 1;
+        Seconds = 59f;
+       
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        // Once a is set the timer stops for good, so LevelFail is raised at most once.
+        if (!a)
+        {
+            GameTimer();
+        }
+    }
+
+
+    public void GameTimer()
+    {
+        Seconds -= Time.deltaTime;
+        // On rollover Seconds jumps to 59 rather than 60, so each minute after the first lasts
+        // about 59 seconds.
+        if (Seconds <= 0 && Minute>0)
+        {
+            Minute--;
+            Seconds = 59;
+        }else if (Seconds == 0 && Minute > 0)
+        {
+            Seconds = 59f;
+        }else if (Seconds<0 && Minute== 0 && !a)
+        {   
+
+                a = true;
+                gp_ui.LevelFail();
+        
+        }     
+        // Adds a leading zero below 10 seconds; F0 rounds, so 9.6 shows as "10" with an extra
+        // zero, e.g. "01 : 010".
+        if (Seconds < 10)
+        {
+         
+            gp_ui.TimerText.text = "0" + Minute + " : 0" + Seconds.ToString("F0");
+
+        }
+        else
+        {  
+            gp_ui.TimerText.text = "0" + Minute + " : " + Seconds.ToString("F0");
+
+        }
+
+    }
+
+}

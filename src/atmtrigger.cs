@@ -1,0 +1,29 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class Atmtrigger : MonoBehaviour
+{
+  
+    public GameObject atmpanel;
+
+    void OnTriggerEnter(Collider other)
+    {
+        if (other.CompareTag("Player"))
+        {
+            atmpanel.SetActive(true);
+        }
+    }
+    /// <summary>
+    /// Nothing in this class starts this coroutine, so the panel stays on after the trigger.
+    /// </summary>
+    IEnumerator delayedBoxOff()
+    {
+
+       
+        yield return new WaitForSeconds(6);
+        atmpanel.SetActive(false);
+    }
+   
+
+}
