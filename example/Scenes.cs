@@ -9,8 +9,8 @@ static class Scenes
 	{
 		Engine.AddScene("SplashScene", SplashScene);
 		Engine.AddScene("MainMenu", MainMenu);
-		Engine.AddScene("LevelSelection", null);
-		Engine.AddScene("Gameplay", null);
+		Engine.AddScene("LevelSelection", LevelSelect);
+		Engine.AddScene("Gameplay", Gameplay);
 		Engine.AddScene("MM", null);
 		Engine.AddScene("CarSelection", null);
 		Engine.AddScene("Game", null);
@@ -62,5 +62,69 @@ static class Scenes
 	{
 		Add<MainMenuManager>("MainMenuManager").LoadingImage = Add<Image>("LoadingImage", false);
 		Add<GameCenterUserAuth>("GameCenterUserAuth").leaderBoardId = "playtime.leaderboard";
+	}
+
+	static void LevelSelect()
+	{
+		Add<LevelSelection>("LevelSelection").LoadingImage = Add<Image>("LoadingImage", false);
+		for (int i = 1; i <= 10; i++) Add<Button>("Level_" + i).interactable = false;
+	}
+
+	static void Gameplay()
+	{
+		var ui = Add<GamePlayUi>("GamePlayUi");
+		ui.Levels = new GameObject[10];
+		for (int i = 1; i <= 10; i++)
+		{
+			var level = Add<Level_Manager>("Level" + i, false);
+			ui.Levels[i - 1] = level.gameObject;
+			level.paths = new[] { Obj("Level" + i + "_Path1"), Obj("Level" + i + "_Path2", false) };
+			level.LevelObjects = new[] { Obj("Level" + i + "_Objects1"), Obj("Level" + i + "_Objects2", false) };
+			level.levelObjectives = new[] { "Level " + i + ": first task", "Level " + i + ": second task" };
+		}
+		ui.TaskCompleteBar = Add<Image>("TaskCompleteBar", false);
+		ui.TaskCompleteBar.gameObject.AddComponent<EventAnim>();
+		ui.objectivetext = Add<Text>("ObjectiveText");
+		ui.tpcControls = Obj("tpcControls", false);
+		ui.RccControls = Obj("RccControls", false);
+		ui.PauseImage = Add<Image>("PauseImage", false);
+		ui.LevelCompleteImage = Add<Image>("LevelCompleteImage", false);
+		ui.LevelFailImage = Add<Image>("LevelFailImage", false);
+		ui.ObjectiveImage = Add<Image>("ObjectiveImage");
+		ui.loadingImage = Add<Image>("LoadingImage", false);
+		ui.TimerText = Add<Text>("TimerText");
+		Add<TimeManager>("TimeManager").Minute = 1;
+		Obj("Player", true, "Player").AddComponent<OnTrigger>();
+		Obj("UpDoor", true, "UpDoor");
+		Obj("Finish", true, "Finish");
+		Obj("GarageDoor", true, "GarageDoor");
+		Obj("MallDoor", true, "MallDoor").transform.position = new Vector3(5, 0, 0);
+		Obj("MallDoor2", true, "MallDoor").transform.position = new Vector3(5, 0, 0);
+		var mom = Add<MomTask>("MomTask");
+		mom.gameObject.AddComponent<BoxCollider>();
+		mom.Footpair = Obj("Footpair");
+		mom.Footpair1 = Obj("Footpair1", false);
+		mom.Dialoguebox = Obj("Dialoguebox", false);
+		mom.Dialoguebox1 = Obj("Dialoguebox1", false);
+		mom.fadein = Obj("fadein", false);
+		mom.controls = ui.tpcControls;
+		mom.ItemTopick = Obj("ItemTopick");
+		mom.Handover_item = Obj("Handover_item", false);
+		var mom1 = Add<MomTask1>("MomTask1");
+		mom1.gameObject.AddComponent<BoxCollider>();
+		mom1.Footpair = Obj("MomTask1_Footpair", false);
+		mom1.Itemtohide = Obj("Itemtohide");
+		mom1.Itemtoshow = Obj("Itemtoshow", false);
+		Add<Atmtrigger>("ATM").atmpanel = Obj("atmpanel", false);
+		Add<AutomaticDoorOpen>("AutomaticDoor").gameObject.AddComponent<Animator>().enabled = false;
+		Add<hideAfterAnim>("hideAfterAnim");
+		Add<Animation_Rebined>("Animation_Rebined").gameObject.AddComponent<Animator>();
+		var count = Add<CountUp>("CountUp");
+		count.leaderBoardId = "playtime.leaderboard";
+		count.RookieId = "playtime.rookie";
+		count.EnthusiastId = "playtime.enthusiast";
+		count.LoverId = "playtime.lover";
+		count.AddictId = "playtime.addict";
+		count.gameObject.AddComponent<LeaderBoardSubmit>();
 	}
 }

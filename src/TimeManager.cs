@@ -47,16 +47,16 @@ public class TimeManager : MonoBehaviour
         }else if (Seconds<0 && Minute== 0 && !a)
         {   
 
+                Seconds = 0;
                 a = true;
                 gp_ui.LevelFail();
         
         }     
-        // Adds a leading zero below 10 seconds; F0 rounds, so 9.6 shows as "10" with an extra
-        // zero, e.g. "01 : 010".
+        // Below 10 seconds the "00" format adds the leading zero, e.g. "01 : 09".
         if (Seconds < 10)
         {
          
-            gp_ui.TimerText.text = "0" + Minute + " : 0" + Seconds.ToString("F0");
+            gp_ui.TimerText.text = "0" + Minute + " : " + Seconds.ToString("00");
 
         }
         else

@@ -12,11 +12,9 @@ public class Atmtrigger : MonoBehaviour
         if (other.CompareTag("Player"))
         {
             atmpanel.SetActive(true);
+            StartCoroutine(delayedBoxOff());
         }
     }
-    /// <summary>
-    /// Nothing in this class starts this coroutine, so the panel stays on after the trigger.
-    /// </summary>
     IEnumerator delayedBoxOff()
     {
 

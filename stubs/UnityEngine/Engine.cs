@@ -61,19 +61,21 @@ namespace UnityEngine
 			Time.deltaTime = dt * Time.timeScale;
 			now += Time.deltaTime;
 			Time.timeSinceLevelLoad += Time.deltaTime;
-			foreach (var mb in Behaviours())
-				if (!mb.started && Live(mb))
-				{
-					mb.started = true;
-					if (Call(mb, "Start") is IEnumerator steps) StartCoroutine(mb, steps);
-				}
+			// Start comes before the first Update, also for what another Start turns on.
+			for (List<MonoBehaviour> fresh; (fresh = Behaviours().Where(mb => !mb.started && mb.enabled).ToList()).Count > 0;)
+				foreach (var mb in fresh)
+					if (!mb.started && Live(mb))
+					{
+						mb.started = true;
+						if (Call(mb, "Start") is IEnumerator steps) StartCoroutine(mb, steps);
+					}
 			foreach (var (a, b) in touching.ToList())
 				if (Touchable(a, b)) { Send(a, "OnTriggerStay", Col(b)); Send(b, "OnTriggerStay", Col(a)); }
-			foreach (var mb in Behaviours()) if (Live(mb)) Call(mb, "Update");
+			foreach (var mb in Behaviours()) if (mb.started && Live(mb)) Call(mb, "Update");
 			foreach (var r in routines.ToList()) if (r.frame < frame && now >= r.at - 1e-6 && routines.Contains(r)) Step(r);
 			foreach (var r in invokes.ToList())
 				if (now >= r.at - 1e-6 && invokes.Remove(r)) Call(r.owner, r.method);
-			foreach (var mb in Behaviours()) if (Live(mb)) Call(mb, "LateUpdate");
+			foreach (var mb in Behaviours()) if (mb.started && Live(mb)) Call(mb, "LateUpdate");
 			if (pending != null) Load(pending);
 		}
 
