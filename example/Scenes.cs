@@ -11,9 +11,9 @@ static class Scenes
 		Engine.AddScene("MainMenu", MainMenu);
 		Engine.AddScene("LevelSelection", LevelSelect);
 		Engine.AddScene("Gameplay", Gameplay);
-		Engine.AddScene("MM", null);
+		Engine.AddScene("MM", MM);
 		Engine.AddScene("CarSelection", null);
-		Engine.AddScene("Game", null);
+		Engine.AddScene("Game", Game);
 		Engine.AddScene("Main_Scene", null);
 		Engine.AddScene("Game_Play", null);
 		Engine.AddScene("Game_Play_2", null);
@@ -43,6 +43,12 @@ static class Scenes
 		sound.LevelCOmpleteSound = Clip("LevelComplete");
 		sound.LevelFailSound = Clip("LevelFail");
 		Add<AdsManager>("AdsManager");
+		Plugins();
+		Add<IAPManager>("IAPManager").nonConsumableProduct = new[] { "com.example.game.noads", "com.example.game.unlockall" };
+	}
+
+	static void Plugins()
+	{
 		var plugins = Add<PluginManager>("PluginManager");
 		plugins.iosRateusAppId = "000000000";
 		plugins.valvivanGalnonoUrl = "https://example.com/valvivan";
@@ -55,7 +61,6 @@ static class Scenes
 		plugins.garmerenAndroidMoreGamesUrl = "https://example.com/garmeren/android";
 		plugins.melrofenUrl = "https://example.com/melrofen";
 		plugins.melrofenAndroidMoreGamesUrl = "https://example.com/melrofen/android";
-		Add<IAPManager>("IAPManager").nonConsumableProduct = new[] { "com.example.game.noads", "com.example.game.unlockall" };
 	}
 
 	static void MainMenu()
@@ -126,5 +131,72 @@ static class Scenes
 		count.LoverId = "playtime.lover";
 		count.AddictId = "playtime.addict";
 		count.gameObject.AddComponent<LeaderBoardSubmit>();
+	}
+
+	static void MM()
+	{
+		var menu = Add<MainMenuScript>("MainMenuScript");
+		menu.MainMenuPanal = Obj("MainMenuPanal");
+		menu.LevelSelectionPanal = Obj("LevelSelectionPanal", false);
+		menu.Levels = new GameObject[3];
+		for (int i = 0; i < 3; i++)
+		{
+			menu.Levels[i] = Obj("Level_" + (i + 1));
+			menu.Levels[i].AddComponent<Button>().interactable = false;
+		}
+		menu.TextWait = Add<Text>("TextWait");
+		menu.Loading = Obj("Loading", false);
+		Add<AudioSource>("ButtonSound");
+		Add<AdsManager>("AdsManager");
+		Plugins();
+	}
+
+	static void Game()
+	{
+		var game = Add<GameManager>("GameManager");
+		var park = Add<Image>("ParkImage", false);
+		var fight = new gameData { FightingLevel = true, NumberOfEnemies = 2, Objectives = new[] { "Level3: defeat the enemies" } };
+		fight.spawnPoints = new[] { Obj("Level3_Spawn1").transform };
+		fight.spawnPoints[0].position = new Vector3(0, 0, 30);
+		game.GameData = new[] { ShipLevel("Level1", 2, 90, park), ShipLevel("Level2", 1, 60, park), fight };
+		game.ThirdPerson = Obj("ThirdPerson", false);
+		game.ThirdPersonCamera = Obj("ThirdPersonCamera", false);
+		game.ship = new[] { Obj("Ship1", false, "Ship"), Obj("Ship2", false, "Ship") };
+		game.Levels = new[] { Obj("Level1", false), Obj("Level2", false), Obj("Level3", false) };
+		game.shipCamera = Obj("shipCamera");
+		game.shipCamera.AddComponent<FollowShip>().offset = new Vector3(0, 5, -10);
+		game.TimeText = Add<Text>("TimeText", false);
+		var ui = Add<UiManager>("UiManager");
+		ui.ThirdPersonControls = Obj("ThirdPersonControls", false);
+		ui.ShipControls = Obj("ShipControls");
+		ui.ObjectivePanal = Obj("ObjectivePanal", false);
+		ui.GamePlayPanal = Obj("GamePlayPanal", false);
+		ui.LevelCompletedPanal = Obj("LevelCompletedPanal", false);
+		ui.LevelFailedPanal = Obj("LevelFailedPanal", false);
+		ui.LoadingPanal = Obj("LoadingPanal", false);
+		ui.PausePanal = Obj("PausePanal", false);
+		ui.ObjectiveText = Add<Text>("ObjectiveText");
+		Add<bl_MiniMap>("bl_MiniMap");
+		Add<bl_MMCompass>("bl_MMCompass");
+		Add<AudioSource>("ButtonSound");
+		Add<AudioSource>("LevelCompleteSound");
+		Add<AudioSource>("LevelFailSound");
+		Add<ShipControlManager>("ShipControlManager");
+	}
+
+	// A ship level: a spawn point, a parking point (sharing ParkImage) and an objective a step.
+	static gameData ShipLevel(string level, int steps, int time, Image park)
+	{
+		var data = new gameData { ShipLevel = true, time = time, spawnPoints = new Transform[steps], ParkingPoints = new GameObject[steps], Objectives = new string[steps] };
+		for (int i = 0; i < steps; i++)
+		{
+			data.spawnPoints[i] = Obj(level + "_Spawn" + (i + 1)).transform;
+			data.spawnPoints[i].position = new Vector3(10 * (i + 1), 0, time);
+			var point = Add<parkingPoint>(level + "_ParkingPoint" + (i + 1), false);
+			point.parkImage = park;
+			data.ParkingPoints[i] = point.gameObject;
+			data.Objectives[i] = level + ": park at point " + (i + 1);
+		}
+		return data;
 	}
 }

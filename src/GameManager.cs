@@ -343,5 +343,11 @@ public class GameManager : MonoBehaviour
 
     void ShowAds(int Scene)
     {
+        AdsManager.instance.ShowThisSceneAds(Scene);
+    }
+
+    void OnGamePlayPanal()
+    {
+        UiManager.instance.GamePlayPanal.SetActive(true);
     }
 }

@@ -71,10 +71,12 @@ public class MainMenuScript : MonoBehaviour
     public void More()
     {
         GameObject.Find("ButtonSound").GetComponent<AudioSource>().Play();
+        AdsManager.instance.MoreGames();
     }
     public void RateUs()
     {
         GameObject.Find("ButtonSound").GetComponent<AudioSource>().Play();
+        AdsManager.instance.RateUs();
     }
 
 
