@@ -15,8 +15,8 @@ static class Scenes
 		Engine.AddScene("CarSelection", null);
 		Engine.AddScene("Game", Game);
 		Engine.AddScene("Main_Scene", null);
-		Engine.AddScene("Game_Play", null);
-		Engine.AddScene("Game_Play_2", null);
+		Engine.AddScene("Game_Play", DriftLevel);
+		Engine.AddScene("Game_Play_2", DriftLevel);
 	}
 
 	static GameObject Obj(string name, bool active = true, string tag = "Untagged")
@@ -198,5 +198,33 @@ static class Scenes
 			data.Objectives[i] = level + ": park at point " + (i + 1);
 		}
 		return data;
+	}
+
+	static void DriftLevel()
+	{
+		var game = Add<GamePlayManager>("GamePlayManager");
+		game.ScroreToBeat = 1000;
+		game.MinutesGiven = 1;
+		game.SecondsGiven = 5;
+		game.TimerText = Add<Text>("TimerText");
+		var lost = Add<Animator>("Points_Lost_Message");
+		lost.enabled = false;
+		game.Points_Lost_Message = lost.gameObject;
+		game.cars = new[] { Car("Car1"), Car("Car2") };
+		game.RccCameraObject = Add<RCC_Camera>("RccCameraObject").gameObject;
+		game.LevelComplete = Obj("LevelComplete", false);
+		game.LevelResume = Obj("LevelResume", false);
+		game.LevelFailed = Obj("LevelFailed", false);
+		game.Loading_Image = Obj("Loading_Image", false);
+		game.Objective_Screen = Obj("Objective_Screen", false);
+		Add<TimerGamePlay>("TimerGamePlay");
+		Add<RCC_MobileButtons>("RCC_MobileButtons");
+	}
+
+	static GameObject Car(string name)
+	{
+		var car = Add<RCC_CarControllerV3>(name, false).gameObject;
+		car.AddComponent<RCC_WheelCollider>();
+		return car;
 	}
 }
