@@ -10,8 +10,6 @@ public class DriftGameTests : GameTest
 		return Object.FindObjectOfType<GamePlayManager>();
 	}
 
-	static bool Active(string name) { return Obj(name).activeSelf; }
-
 	static string Timer() { return Get<Text>("TimerText").text; }
 
 	[Fact]

@@ -16,8 +16,6 @@ public class FamilyGameTests : GameTest
 			"enter Player Finish", "send TaskCompleteBar TaskCompleted");
 	}
 
-	static bool Active(string name) { return Obj(name).activeSelf; }
-
 	static int Count(string log, string text) { return log.Split(text).Length - 1; }
 
 	[Fact]

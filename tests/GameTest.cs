@@ -26,6 +26,8 @@ public abstract class GameTest
 
 	protected static GameObject Obj(string name) { return Engine.Find(name); }
 
+	protected static bool Active(string name) { return Obj(name).activeSelf; }
+
 	protected static T Get<T>(string name) { return Engine.Find(name).GetComponent<T>(); }
 
 	protected static int Pref(string key) { return PlayerPrefs.GetInt(key); }

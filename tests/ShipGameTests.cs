@@ -9,8 +9,6 @@ public class ShipGameTests : GameTest
 		Run("load MM", "pref SelectedCar 1", "pref Selectedlevel " + level, "pref Unlocked_levels " + unlocked, "load Game");
 	}
 
-	static bool Active(string name) { return Obj(name).activeSelf; }
-
 	static AudioSource Sound(string name) { return Get<AudioSource>(name); }
 
 	[Fact]
