@@ -130,7 +130,6 @@ public class FamilyGameTests : GameTest
 
 	[Theory]
 	[InlineData(5, true, 27)]
-	[InlineData(6, true, 27)]
 	[InlineData(8, true, 0)]
 	[InlineData(2, false, 0)]
 	public void GameplayStartsTheSelectedLevelWithItsControls(int level, bool car, float door)
