@@ -24,13 +24,13 @@ public class GameCenterUserAuth:MonoBehaviour
 		
 	}
 	
-	/// <summary>
-	/// Only the authentication handler is removed; the other four stay subscribed, so each OnEnable
-	/// after the first adds them again.
-	/// </summary>
 	void OnDisable ()
 	{
 		KTGameCenter.SharedCenter().GCUserAuthenticated -=GCAuthentication;
+		KTGameCenter.SharedCenter().GCScoreSubmitted -= ScoreSubmitted;
+		KTGameCenter.SharedCenter().GCAchievementSubmitted -=AchievementSubmitted;
+		KTGameCenter.SharedCenter().GCAchievementsReset -=AchivementsReset;
+		KTGameCenter.SharedCenter().GCMyScoreFetched -=MyScoreFetched;
 	}
 	IEnumerator RegisterForGameCenter( ) 
 	{

@@ -272,7 +272,7 @@ public class GameManager : MonoBehaviour
             else
             {
 
-                playsoung.Play();
+                playsoung.UnPause();
 
             }
         }

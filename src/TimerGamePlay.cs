@@ -29,21 +29,22 @@ public class TimerGamePlay : MonoBehaviour
       
 
 
-        // Checked before the time branches, so reaching the target completes the level at once.
-        // TotalPoints is zeroed so the next frame doesn't complete it again.
+        // Checked before the time branches, so reaching the target completes the level at once
+        // and stops the timer, so the time running out later doesn't fail it.
         if (TotalPoints >= scoreToBeat)
         {
             Debug.Log("here");
             TotalPoints = 0;
             Debug.Log("Level SuccessFfully Completed");
             FindObjectOfType<GamePlayManager>().Level_Complete();
+            enabled = false;
         }
         else if (minutes > 0 && seconds <= 0)
         {
             minutes--;
 
-            // Borrow a minute: 2:00 becomes 1:59 on the first frame below zero.
-            seconds =59;
+            // Borrow a minute, keeping the overshoot: 2:00 becomes 1:59.98 on the first frame below zero.
+            seconds += 60;
         }
         else if (minutes == 0 && seconds <= 0)
         {
@@ -66,6 +67,8 @@ public class TimerGamePlay : MonoBehaviour
                 FindObjectOfType<GamePlayManager>().Level_Failed();
             }
           
+            // The level has ended: stop the timer so it is not ended again every frame.
+            enabled = false;
 
         }
 

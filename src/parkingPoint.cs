@@ -22,8 +22,11 @@ public class parkingPoint : MonoBehaviour
 
 	void OnTriggerEnter(Collider other)
 	{
-		parkImage.gameObject.SetActive (true);
-		parkImage.fillAmount = 1f;
+		if(other.gameObject.tag == "Ship")
+		{
+			parkImage.gameObject.SetActive (true);
+			parkImage.fillAmount = 1f;
+		}
 	}
 
 	void OnTriggerStay(Collider other)

@@ -26,21 +26,26 @@ public class DriftGameTests : GameTest
 		Play();
 		Assert.StartsWith("1:4.9", Timer());
 		Run("wait 5.5");
-		Assert.StartsWith("0:58.", Timer());
+		Assert.StartsWith("0:59.", Timer());
 		Run("set TimerGamePlay TotalPoints 1000", "wait 0.02");
 		Assert.True(Active("LevelComplete") && !Active("LevelFailed"));
 		Assert.Equal(0, Get<TimerGamePlay>("TimerGamePlay").TotalPoints);
+		Run("wait 60");
+		Assert.False(Active("LevelFailed"));
 	}
 
 	[Fact]
 	public void TimeRunningOutFailsTheLevelUnlessTheScoreIsReached()
 	{
 		Play();
-		Run("set TimerGamePlay TotalPoints 999", "wait 64.1");
+		Run("set TimerGamePlay TotalPoints 999", "wait 64.9");
+		Assert.False(Active("LevelFailed"));
+		var log = Run("wait 1");
 		Assert.Equal("0:0", Timer());
 		Assert.True(Active("LevelFailed") && !Active("LevelComplete"));
+		Assert.Single(log.Split('\n'), line => line.StartsWith("Level Failed"));
 		Run("set TimerGamePlay TotalPoints 1000", "wait 0.02");
-		Assert.True(Active("LevelComplete"));
+		Assert.False(Active("LevelComplete"));
 	}
 
 	[Fact]

@@ -336,8 +336,9 @@ public class FamilyGameTests : GameTest
 		var log = Run("load SplashScene", "load MainMenu", "wait 0.6", "send GameCenterUserAuth ShowLeaderboard");
 		Assert.Contains("Game Center: sign-in asked", log);
 		Assert.Contains("Game Center: show leaderboard playtime.leaderboard", log);
-		Play(1);
-		log = CompleteLevel() + Run("wait 1.5");
+		KTGameCenter.SharedCenter().SubmitFloatScore(5, 0, "playtime.leaderboard");
+		KTGameCenter.SharedCenter().SubmitAchievement(100, "playtime.rookie", true);
+		log = Run();
 		Assert.Contains("score submitted with id playtime.leaderboard and error= nobody is signed in", log);
 		Assert.Contains("achievement submitted with id playtime.rookie and error= nobody is signed in", log);
 	}

@@ -89,8 +89,7 @@ public class ShipGameTests : GameTest
 	{
 		Play(0);
 		Run("send GameManager OBjectiveOK", "enter ShipControlManager Level1_ParkingPoint1", "wait 2");
-		Assert.True(Active("ParkImage"));
-		Assert.Equal(1, Get<Image>("ParkImage").fillAmount);
+		Assert.False(Active("ParkImage"));
 		Run("enter Ship2 Level1_ParkingPoint1", "wait 2", "exit Ship2 Level1_ParkingPoint1");
 		Assert.Equal(1, Get<Image>("ParkImage").fillAmount);
 		Assert.False(Active("ParkImage"));
@@ -141,6 +140,9 @@ public class ShipGameTests : GameTest
 	{
 		Play(0);
 		Sound("LevelFailSound").Play();
+		var music = new GameObject("Music").AddComponent<AudioSource>();
+		music.Play();
+		var idle = new GameObject("Horn").AddComponent<AudioSource>();
 		var log = Run("send GameManager OBjectiveOK", "send GameManager Pause_Button");
 		Assert.Contains("PluginManager: ad 3 asked", log);
 		Assert.True(Active("PausePanal") && Time.timeScale < 0.001f);
@@ -148,6 +150,7 @@ public class ShipGameTests : GameTest
 		Run("send GameManager Resume_Button");
 		Assert.True(!Active("PausePanal") && Time.timeScale == 1);
 		Assert.True(Sound("ButtonSound").isPlaying && !Sound("LevelFailSound").isPlaying);
+		Assert.True(music.isPlaying && !idle.isPlaying);
 	}
 
 	[Fact]

@@ -34,9 +34,11 @@ namespace UnityEngine
 	{
 		public float volume = 1;
 		public bool isPlaying { get; private set; }
-		public void Play() { isPlaying = true; }
-		public void Pause() { isPlaying = false; }
-		public void Stop() { isPlaying = false; }
+		bool paused;
+		public void Play() { isPlaying = true; paused = false; }
+		public void Pause() { paused = paused || isPlaying; isPlaying = false; }
+		public void UnPause() { if (paused) Play(); }
+		public void Stop() { isPlaying = paused = false; }
 		public void PlayOneShot(AudioClip clip) { Debug.Log(name + " plays " + clip?.name); }
 	}
 
