@@ -246,9 +246,9 @@ public class GameManager : MonoBehaviour
         UiManager.instance.GamePlayPanal.SetActive(false);
         // Pauses every AudioSource first, then plays the button sound so it is still heard.
         AudioSource[] sounds = GameObject.FindObjectsOfType<AudioSource>();
-        foreach (AudioSource playsoung in sounds)
+        foreach (AudioSource source in sounds)
         {
-            playsoung.Pause();
+            source.Pause();
         }
         GameObject.Find("ButtonSound").GetComponent<AudioSource>().Play();
         Time.timeScale = 0.000001f;
@@ -262,17 +262,17 @@ public class GameManager : MonoBehaviour
    
         UiManager.instance.GamePlayPanal.SetActive(true);
         AudioSource[] sounds = GameObject.FindObjectsOfType<AudioSource>();
-        foreach (AudioSource playsoung in sounds)
+        foreach (AudioSource source in sounds)
         {
             // Result sounds are stopped rather than resumed so they do not replay after a pause.
-            if (playsoung.gameObject.name == "LevelCompleteSound" || playsoung.gameObject.name == "LevelFailSound")
+            if (source.gameObject.name == "LevelCompleteSound" || source.gameObject.name == "LevelFailSound")
             {
-                playsoung.Stop();
+                source.Stop();
             }
             else
             {
 
-                playsoung.UnPause();
+                source.UnPause();
 
             }
         }

@@ -6,7 +6,7 @@ public class TimeManager : MonoBehaviour
     private GamePlayUi gp_ui;
     public int Minute;
     public float Seconds = 59f;
-    public bool a ;
+    public bool timeUp;
     
     public bool TimerBool;
 
@@ -24,8 +24,8 @@ public class TimeManager : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Once a is set the timer stops for good, so LevelFail is raised at most once.
-        if (!a)
+        // Once timeUp is set the timer stops for good, so LevelFail is raised at most once.
+        if (!timeUp)
         {
             GameTimer();
         }
@@ -44,11 +44,11 @@ public class TimeManager : MonoBehaviour
         }else if (Seconds == 0 && Minute > 0)
         {
             Seconds = 59f;
-        }else if (Seconds<0 && Minute== 0 && !a)
+        }else if (Seconds<0 && Minute== 0 && !timeUp)
         {   
 
                 Seconds = 0;
-                a = true;
+                timeUp = true;
                 gp_ui.LevelFail();
         
         }     

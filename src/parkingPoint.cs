@@ -9,7 +9,7 @@ public class parkingPoint : MonoBehaviour
 
 	public Image parkImage;
 
-	GameManager GPS;
+	GameManager gameManager;
 
 	public float waitTime = 5f;
 
@@ -17,7 +17,7 @@ public class parkingPoint : MonoBehaviour
 
 	void Start()
 	{
-		GPS = FindObjectOfType<GameManager> ();
+		gameManager = FindObjectOfType<GameManager> ();
 	}
 
 	void OnTriggerEnter(Collider other)
@@ -62,7 +62,7 @@ public class parkingPoint : MonoBehaviour
 		// One second pause before this point disappears and the game advances.
 		yield return new WaitForSeconds (1f);
 		gameObject.SetActive (false);
-		GPS.UpdateGame ();
+		gameManager.UpdateGame ();
 
 	}
 
