@@ -13,7 +13,6 @@ public class GameManager : MonoBehaviour
     public GameObject shipCamera;
 
     public int availableTime;
-    string remainingTime;
     int seconds;
     int minutes;
 
@@ -64,8 +63,6 @@ public class GameManager : MonoBehaviour
             bl_MMCompass.instance.Target = ThirdPerson.transform;
         }
 
-        int unlocked_levels = PlayerPrefs.GetInt("Unlocked_levels", 0);
-
         // Guarded only here; GameData lookups above still assume the index is valid.
         if (PlayerPrefs.GetInt("Selectedlevel") < Levels.Length)
         {
@@ -92,8 +89,7 @@ public class GameManager : MonoBehaviour
             // display hits 00 : 00 only when remaining time is at or below zero.
             seconds = Mathf.CeilToInt(availableTime - Time.timeSinceLevelLoad) % 60;
             minutes = Mathf.CeilToInt(availableTime - Time.timeSinceLevelLoad) / 60;
-            remainingTime = string.Format("{0:00} : {1:00}", minutes, seconds);
-            TimeText.text = remainingTime.ToString();
+            TimeText.text = string.Format("{0:00} : {1:00}", minutes, seconds);
             // TimeFlag keeps the fail dialog from being started again on later frames.
             if (seconds == 0  && minutes == 0 && !TimeFlag)
             {

@@ -39,7 +39,7 @@ public class GamePlayManager : MonoBehaviour
         Objective_Screen.SetActive(true);
         // Index comes from PlayerPrefs "car", 0 if never saved; it must be within cars.
         cars[PlayerPrefs.GetInt("car")].SetActive(true);
-        RccCameraObject.GetComponent<RCC_Camera>().playerCar = cars[PlayerPrefs.GetInt("car")].gameObject.transform;
+        RccCameraObject.GetComponent<RCC_Camera>().playerCar = cars[PlayerPrefs.GetInt("car")].transform;
 	}
     void Update()
     {

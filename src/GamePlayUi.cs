@@ -9,7 +9,6 @@ public class GamePlayUi : MonoBehaviour
     public Text objectivetext;
     public GameObject tpcControls;
     public GameObject RccControls;
-    string lvlname;
 
     public Image PauseImage;
     public Image LevelCompleteImage;
@@ -65,11 +64,10 @@ public class GamePlayUi : MonoBehaviour
     }
     public void RestartPressed()
     {
-        lvlname = Application.loadedLevelName;
         SoundManager.instance.OnButtonPressedSound();
         loadingImage.gameObject.SetActive(true);
         Time.timeScale = 1;
-        SceneManager.LoadScene(lvlname);
+        SceneManager.LoadScene(Application.loadedLevelName);
     }
     public void NextPressed()
     {

@@ -13,8 +13,6 @@ public class parkingPoint : MonoBehaviour
 
 	public float waitTime = 5f;
 
-	int i = 1;
-
 	void Start()
 	{
 		gameManager = FindObjectOfType<GameManager> ();
@@ -50,7 +48,7 @@ public class parkingPoint : MonoBehaviour
 
 	void OnTriggerExit(Collider other)
 	{
-		if(other.gameObject.transform.tag == "Ship")
+		if(other.gameObject.tag == "Ship")
 		{
 			parkImage.fillAmount = 1f;	
 			parkImage.gameObject.SetActive (false);
